@@ -1,7 +1,6 @@
 // Plays Unity's part for src/GamepadTestManager.cs: gives it its UI, runs one frame for each line
 // of input ("time held held=value ..."), calls its Update and writes what the UI shows.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
